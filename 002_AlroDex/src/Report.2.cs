@@ -1,0 +1,262 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace AlroDex
+{
+    /// <summary>
+    /// Receives the native library's reports and passes tag reads and error codes to the
+    /// application delegates.
+    /// </summary>
+    class Report
+    {
+        private const string filenameDll = "VelviVel.dll";
+
+        /// <summary>
+        /// These flags are set from native callback threads and read by other threads; volatile
+        /// makes each new value visible without a lock.
+        /// </summary>
+        public static volatile bool m_bReportStop = false;
+        public static volatile bool m_bReportTagOperation = false;
+        public static bool m_TestReportStop = false;
+
+        /// <summary>
+        /// The application must assign these delegates before reads begin; the error delegate is
+        /// called without a null check.
+        /// </summary>
+        public static VelviVel.CallBackReadTagData callbackreadtagdata;
+        public static VelviVel.CallBackErrorCode callbackerrorcode;
+
+        private Tools tool = new Tools();
+
+        //------------------Import DLL-----------------
+        [DllImport(filenameDll, CallingConvention = CallingConvention.Cdecl)]
+        private static extern void Register_CallbackReportTagOpertion(
+            CallbackReportTagOpertion cb);
+
+        [DllImport(filenameDll, CallingConvention = CallingConvention.Cdecl)]
+        private static extern void Register_CallbackReportStop(
+            CallbackReportStop cb);
+
+        [DllImport(filenameDll, CallingConvention = CallingConvention.Cdecl)]
+        private static extern void Register_CallbackReportGpio(
+            CallbackReportGpio cb);
+
+        [DllImport(filenameDll, CallingConvention = CallingConvention.Cdecl)]
+        private static extern void Register_CallbackReportError(
+            CallbackReportError cb);
+
+        [DllImport(filenameDll, CallingConvention = CallingConvention.Cdecl)]
+        private static extern void Register_CallbackReportStatus(
+            CallbackReportStatus cb);
+
+        [DllImport(filenameDll, CallingConvention = CallingConvention.Cdecl)]
+        private static extern void Register_CallbackReportTest(
+            CallReportTest cb);
+
+        //------------CALLBACK-------------------
+        [UnmanagedFunctionPointer(CallingConvention.StdCall)]
+        private delegate uint CallbackReportTagOpertion(IntPtr st);
+        [UnmanagedFunctionPointer(CallingConvention.StdCall)]
+        private delegate uint CallbackReportStop(IntPtr st);
+        [UnmanagedFunctionPointer(CallingConvention.StdCall)]
+        private delegate uint CallbackReportGpio(IntPtr st);
+        [UnmanagedFunctionPointer(CallingConvention.StdCall)]
+        private delegate uint CallbackReportError(IntPtr st);
+        [UnmanagedFunctionPointer(CallingConvention.StdCall)]
+        private delegate uint CallbackReportStatus(IntPtr st);
+        [UnmanagedFunctionPointer(CallingConvention.StdCall)]
+        private delegate uint CallReportTest(IntPtr st);
+
+        /// <summary>
+        /// Instance fields keep the delegates alive only as long as this Report object lives, so
+        /// the object must outlive all native reporting.
+        /// </summary>
+        private CallbackReportTagOpertion callbackReportTagOpertion;
+        private CallbackReportStop callbackReportStop;
+        private CallbackReportGpio callbackReportGpio;
+        private CallbackReportError callbackReportError;
+        private CallbackReportStatus callbackReportStatus;
+        private CallReportTest callReportTest;
+
+        /// <summary>
+        /// Each callback is registered only once per instance, so calling this again does nothing
+        /// and always returns true.
+        /// </summary>
+        public bool ReportInitialize()
+        {
+
+            if (callbackReportTagOpertion == null)
+            {
+                callbackReportTagOpertion = ReportTagOpertion;
+                Register_CallbackReportTagOpertion(callbackReportTagOpertion);
+            }
+
+            if (callbackReportStop == null)
+            {
+                callbackReportStop = ReportStopOpertion;
+                Register_CallbackReportStop(callbackReportStop);
+            }
+
+            if (callbackReportGpio == null)
+            {
+                callbackReportGpio = ReportGpioOpertion;
+                Register_CallbackReportGpio(callbackReportGpio);
+            }
+
+            if (callbackReportError == null)
+            {
+                callbackReportError = ReportErrorOpertion;
+                Register_CallbackReportError(callbackReportError);
+            }
+
+            if (callbackReportStatus == null)
+            {
+                callbackReportStatus = ReportStatusOpertion;
+                Register_CallbackReportStatus(callbackReportStatus);
+            }
+            if (callReportTest == null)
+            {
+                callReportTest = ReportTestOpertion;
+                Register_CallbackReportTest(callReportTest);
+            }
+
+            return true;
+        }
+        /// <summary>
+        /// Turns one native tag report into an InventoryResult. It returns 0 once the result is
+        /// delivered, and 12 if no application delegate is set.
+        /// </summary>
+        private uint ReportTagOpertion(IntPtr st)
+        {
+            int size = Marshal.SizeOf(typeof(ipj_tag_operation_report));
+            ipj_tag_operation_report strc = (ipj_tag_operation_report)Marshal.PtrToStructure(st, typeof(ipj_tag_operation_report));
+            VelviVel.InventoryResult tagdata;
+            tagdata = new VelviVel.InventoryResult();
+            // An error code above 0 goes to the application, and the tag data below is still
+            // processed.
+            if (strc.has_error && strc.error > 0)
+            {
+                callbackerrorcode((uint)strc.error);
+            }
+            if (strc.has_tag_operation_type == true)
+            {
+                // An operation type of 0 ends the handling early, so no tag data is delivered for
+                // such a report.
+                if (strc.tag_operation_type == 0)
+                {
+
+                    return 0;
+                }
+                m_bReportTagOperation = true;
+                if (strc.has_tag_operation_data)
+                {
+                    var tid = tool.ByteArrayToHexString(strc.tag_operation_data.bytes, (int)strc.tag_operation_data.size, false);
+                    tagdata.tagdata.data = tid;
+                }
+
+            }
+
+            // The TID is filled here only when an EPC is also present; the else branch further
+            // down covers a TID on its own.
+            if (strc.tag.has_tid && strc.tag.has_epc)
+            {
+                var tid = tool.ByteArrayToHexString(strc.tag.tid.bytes, (int)strc.tag.tid.size, false);
+                tagdata.tagdata.tid = tid;
+            }
+            if (strc.tag.has_pc)
+            {
+                // PC is shown as four hex digits, for example 0x3000 becomes "3000".
+                var pc = strc.tag.pc.ToString("X04");
+                tagdata.tagdata.pc = pc;
+            }
+            if (strc.tag.has_rssi)
+            {
+                // RSSI arrives in hundredths, so -6550 becomes "-65.50".
+                var rssi = ((float)strc.tag.rssi / 100.00f).ToString("F2");
+                tagdata.rssi = rssi;
+            }
+            if (strc.tag.has_phase)
+            {
+                var phase = strc.tag.phase.ToString();
+                tagdata.phase = phase;
+            }
+            if (strc.tag.has_channel)
+            {
+                var channel = strc.tag.channel.ToString();
+                tagdata.channel = channel;
+            }
+            if (strc.tag.has_antenna)
+            {
+                var antenna = strc.tag.antenna.ToString();
+                tagdata.antenna = antenna;
+            }
+            if (strc.tag.has_epc)
+            {
+                var epc = tool.ByteArrayToHexString(strc.tag.epc.bytes, (int)strc.tag.epc.size, false);
+                tagdata.tagdata.epc = epc;
+            }
+            else if (strc.tag.has_tid)
+            {
+
+                var tid = tool.ByteArrayToHexString(strc.tag.tid.bytes, (int)strc.tag.tid.size, false);
+                tagdata.tagdata.tid = tid;
+            }
+
+            if (callbackreadtagdata == null)
+            {
+                return 12;
+            }
+            callbackreadtagdata(tagdata);
+
+            return 0;
+        }
+
+        private uint ReportStopOpertion(IntPtr st)
+        {
+            int size = Marshal.SizeOf(typeof(ipj_stop_report));
+            ipj_stop_report strc = (ipj_stop_report)Marshal.PtrToStructure(st, typeof(ipj_stop_report));
+            // Only a stop report with no error sets m_bReportStop; a failed stop leaves the flag
+            // unchanged.
+            if (strc.error == 0)
+                m_bReportStop = true;
+            else
+                Console.WriteLine("ERROR: ReportStopOpertion - {0}", strc.error.ToString());
+            return 0;
+        }
+        private uint ReportGpioOpertion(IntPtr st)
+        {
+            Console.WriteLine("ReportGpioOpertion");
+            return 0;
+        }
+        private uint ReportErrorOpertion(IntPtr st)
+        {
+            int size = Marshal.SizeOf(typeof(ipj_error_report));
+            ipj_error_report strc = (ipj_error_report)Marshal.PtrToStructure(st, typeof(ipj_error_report));
+            return 0;
+        }
+        private uint ReportStatusOpertion(IntPtr st)
+        {
+            int size = Marshal.SizeOf(typeof(ipj_error_report));
+            ipj_error_report strc = (ipj_error_report)Marshal.PtrToStructure(st, typeof(ipj_error_report));
+
+            return 0;
+        }
+        /// <summary>
+        /// Sends the report's error code to the application and then sets the stop flag, so a test
+        /// report also ends the wait on m_bReportStop.
+        /// </summary>
+        private uint ReportTestOpertion(IntPtr st)
+        {
+            int size = Marshal.SizeOf(typeof(ipj_error_report));
+
+            ipj_error_report test = (ipj_error_report)Marshal.PtrToStructure(st, typeof(ipj_error_report));
+            Console.WriteLine("33333");
+            callbackerrorcode((uint)test.error);
+
+            Console.WriteLine("Status: ReportTestOpertion - {0}", test.error);
+            m_bReportStop = true;
+            return 0;
+        }
+
+    }
+}
