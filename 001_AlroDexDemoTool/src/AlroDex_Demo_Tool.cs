@@ -5,8 +5,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using AlroDex;
-using AlroDex.Types;
-using AlroDex_Demo_Tool.Properties;
+using static AlroDex.Types;
 using System.Configuration;
 using System.IO;
 using System.IO.Ports;
@@ -16,6 +15,10 @@ namespace AlroDex_Demo_Tool
     public partial class AlroDex_Demo_Tool : Form
     {
         #region variable
+        /// <summary>
+        /// The reader this window drives.
+        /// </summary>
+        private VelviVel Device = new VelviVel();
         /// <summary>
         /// Environment.TickCount in ms at the start of the current run. It is reset on a start and
         /// on Flush.
@@ -166,7 +169,7 @@ namespace AlroDex_Demo_Tool
                 // ComPort is a drop-down list, so non-empty Text means an item is selected and
                 // SelectedItem is not null.
                 string com = ComPort.SelectedItem.ToString();
-                nret = Device.ConnectWithVcp(com);
+                nret = Device.ConnectWithVCP(com);
                 if (nret == 0)
                 {
 
@@ -251,10 +254,10 @@ namespace AlroDex_Demo_Tool
             // The bank falls back to RESERVED when no radio button is checked. The password is
             // parsed as hex, and an empty box sends 0.
             nret = Device.WriteMemory(                                                              //write tag
-                       SELSERVED.Checked ? MemBankType.RESERVED :
-                       SELEPC.Checked ? MemBankType.EPC :
-                       SELTID.Checked ? MemBankType.TID :
-                       SELUSER.Checked ? MemBankType.USER : MemBankType.RESERVED,
+                       SELSERVED.Checked ? MemBankType.MEM_RESERVED :
+                       SELEPC.Checked ? MemBankType.MEM_EPC :
+                       SELTID.Checked ? MemBankType.MEM_TID :
+                       SELUSER.Checked ? MemBankType.MEM_USER : MemBankType.MEM_RESERVED,
                        Convert.ToUInt32(this.text_off.Text),   //Memory start address
                        Convert.ToUInt32(this.ReadPassward.Text == "" ? "0" : this.ReadPassward.Text, 16),   //epc tag password
                        epc,
@@ -300,10 +303,10 @@ namespace AlroDex_Demo_Tool
             selectedepc = HexStringToByteArray(selectedEPC);
 
             nret = Device.ReadMemory(
-                       SELSERVED.Checked ? MemBankType.RESERVED :
-                        SELEPC.Checked ? MemBankType.EPC :
-                        SELTID.Checked ? MemBankType.TID :
-                        SELUSER.Checked ? MemBankType.USER : MemBankType.RESERVED,
+                       SELSERVED.Checked ? MemBankType.MEM_RESERVED :
+                        SELEPC.Checked ? MemBankType.MEM_EPC :
+                        SELTID.Checked ? MemBankType.MEM_TID :
+                        SELUSER.Checked ? MemBankType.MEM_USER : MemBankType.MEM_RESERVED,
                        Convert.ToUInt32(this.text_off.Text),   //Memory start address
                        Convert.ToUInt32(this.ReadLenth.Text),   //length
                        Convert.ToUInt32(this.ReadPassward.Text == "" ? "0" : this.ReadPassward.Text, 16),   //epc tag password
@@ -330,10 +333,10 @@ namespace AlroDex_Demo_Tool
             // SelectedIndex is cast straight to the enum, so the combo's item order must match the
             // enum's numeric values. The start address here is parsed as hex.
             nret = Device.SetSelectMask(
-                    SELSERVED.Checked ? MemBankType.RESERVED :
-                        SELTID.Checked ? MemBankType.TID :
-                        SELEPC.Checked ? MemBankType.EPC :
-                        SELUSER.Checked ? MemBankType.USER : MemBankType.RESERVED,
+                    SELSERVED.Checked ? MemBankType.MEM_RESERVED :
+                        SELTID.Checked ? MemBankType.MEM_TID :
+                        SELEPC.Checked ? MemBankType.MEM_EPC :
+                        SELUSER.Checked ? MemBankType.MEM_USER : MemBankType.MEM_RESERVED,
                         (TargetType)cmbTarget.SelectedIndex,
                         (ActionType)cmbAction.SelectedIndex,
                     Convert.ToUInt32(this.SelOffset.Text, 16),                //Memory start address
@@ -355,7 +358,7 @@ namespace AlroDex_Demo_Tool
             
             button5.Enabled = false;
             uint nret = 0;
-            nret = Device.ConnectWithTcp(this.cmbTCPIPAddr.Text, this.TcpPort.Text);
+            nret = Device.ConnectWithTCP(this.cmbTCPIPAddr.Text, this.TcpPort.Text);
             if (nret == 0)
             {
                 btnGetRegion(button2, e);
@@ -643,23 +646,23 @@ namespace AlroDex_Demo_Tool
             // box, so at most one is checked. If none is checked, region stays 0.
             if (rbUsband.Checked == true)
             {
-                region = AlroDex.Types.RegionType.RG3_USA;
+                region = AlroDex.Types.RegionType.REGION_FCC_CFR_47_15_C;
             }
             if (rbEuBand.Checked == true)
             {
-                region = AlroDex.Types.RegionType.RG3_EU;
+                region = AlroDex.Types.RegionType.REGION_ETSI_EN_302_208_V1_4_1;
             }
             if (rbJpband.Checked == true)
             {
-                region = AlroDex.Types.RegionType.RG3_Japan;
+                region = AlroDex.Types.RegionType.REGION_JAPAN_DEFAULT;
             }
             if (rbKoreanband.Checked == true)
             {
-                region = AlroDex.Types.RegionType.RG3_Korea;
+                region = AlroDex.Types.RegionType.REGION_KOREA_917_923_MHZ_2012;
             }
             if (rbChinaband.Checked == true)
             {
-                region = AlroDex.Types.RegionType.RG3_China2;
+                region = AlroDex.Types.RegionType.REGION_CHINA_920_925_MHZ;
             }
 
             nret = Device.SetRegion(
@@ -684,23 +687,23 @@ namespace AlroDex_Demo_Tool
             if (nret == 0)
             {
                 // A region other than these five leaves the radio buttons as they were.
-                if (region == AlroDex.Types.RegionType.RG3_USA)
+                if (region == AlroDex.Types.RegionType.REGION_FCC_CFR_47_15_C)
                 {
                     rbUsband.Checked = true;
                 }
-                if (region == AlroDex.Types.RegionType.RG3_EU)
+                if (region == AlroDex.Types.RegionType.REGION_ETSI_EN_302_208_V1_4_1)
                 {
                     rbEuBand.Checked = true;
                 }
-                if (region == AlroDex.Types.RegionType.RG3_Japan)
+                if (region == AlroDex.Types.RegionType.REGION_JAPAN_DEFAULT)
                 {
                     rbJpband.Checked = true;
                 }
-                if (region == AlroDex.Types.RegionType.RG3_Korea)
+                if (region == AlroDex.Types.RegionType.REGION_KOREA_917_923_MHZ_2012)
                 {
                     rbKoreanband.Checked = true;
                 }
-                if (region == AlroDex.Types.RegionType.RG3_China2)
+                if (region == AlroDex.Types.RegionType.REGION_CHINA_920_925_MHZ)
                 {
                     rbChinaband.Checked = true;
                 }
@@ -772,10 +775,9 @@ namespace AlroDex_Demo_Tool
             //Control enabled and disabled
             ControlsEnabled();
             //call back
-            AlroDex.Device.callBackResultTagData = ShowTagData;
-            // These callbacks are static fields on Device, registered after the combos and the
-            // port list are filled.
-            AlroDex.Device.callBackResultError = ShowErrorMsg;
+            // The library keeps these callbacks in static fields; they are registered after the
+            // combos and the port list are filled.
+            Device.SetDelegate(ShowTagData, ShowErrorMsg);
         }
         //selected epc and set text to textbox
         private void DatalistView_SelectedIndexChanged(object sender, EventArgs e)
@@ -1114,11 +1116,11 @@ namespace AlroDex_Demo_Tool
         //show err message
         private void ShowErrorMessage(uint error)
         {
-            // Codes defined in ErrorCode are shown in lowercase hex with their name, so 26 appears
+            // Codes defined in ipj_error are shown in lowercase hex with their name, so 26 appears
             // as "0x1a:" followed by the name. Other codes are logged without the number.
-            if (Enum.IsDefined(typeof(ErrorCode), Convert.ToInt32(error)))
+            if (Enum.IsDefined(typeof(ipj_error), Convert.ToInt32(error)))
             {
-                string showMsg = Enum.Parse(typeof(ErrorCode), Convert.ToString(error)).ToString();
+                string showMsg = Enum.Parse(typeof(ipj_error), Convert.ToString(error)).ToString();
                 Devmes.AppendText(DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss") + " 0x" + Convert.ToString(error, 16) + ":" + showMsg + Environment.NewLine);
             }
             else

@@ -22,7 +22,7 @@ namespace AlroDex
         }
        
         [DllImport(filenameDll, CallingConvention = CallingConvention.Cdecl)]
-        public static extern ipj_error ipj_util_setup([MarshalAs(UnmanagedType.AnsiBStr)] string reader_identifier);
+        public static extern ipj_error ipj_util_setup([MarshalAs(UnmanagedType.LPStr)] string reader_identifier);
 
         [DllImport(filenameDll, CallingConvention = CallingConvention.Cdecl)]
         public static extern ipj_error ipj_reset(UInt32 reset_type);

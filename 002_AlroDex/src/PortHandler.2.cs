@@ -8,7 +8,7 @@ namespace AlroDex
     /// decides whether the library talks over TCP or a serial port, since both overwrite the same
     /// set of registered callbacks.
     /// </summary>
-    class PortHandler
+    partial class PortHandler
     {
         /// <summary>
         /// Every import in this class and in Report must load the same library file, or the

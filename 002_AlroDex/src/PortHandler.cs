@@ -8,7 +8,7 @@ namespace AlroDex
     /// <summary>
     /// 用于处理串口连接问题
     /// </summary>
-    class PortHandler
+    partial class PortHandler
     {
         /// <summary>
         /// Selects which link PcPort_Close shuts down.
@@ -34,15 +34,6 @@ namespace AlroDex
 
         }
         #region vcp port handler
-        public bool PortVcp_Initialize(string comPort)
-        {
-            if (!PortVcp_Connect(comPort))
-            {
-                return false;
-            }
-            return true;
-        }
-
         /// <summary>
         /// Returns false if the serial write throws. bytesToWrite must not exceed the buffer
         /// length.
@@ -178,10 +169,6 @@ namespace AlroDex
         #region TCP port handler
 
 
-        public bool PortTcp_Initialize(string ipAddress)
-        {
-            return PortTcp_Connect(ipAddress);
-        }
         public bool PortTcp_Disconnect()
         {
             tcp.DisConnect();

@@ -11,7 +11,7 @@ namespace AlroDex
     /// TCP transport for the native library. Every routine returns 1 for success and 0 for failure,
     /// as the library expects.
     /// </summary>
-    class PortTCP
+    partial class PortTCP
     {
         //***********Tcp functions********************
         private Object Tcp_LockObject = new Object();

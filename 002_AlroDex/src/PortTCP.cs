@@ -8,7 +8,7 @@ namespace AlroDex
     /// <summary>
     /// 正真处理tcp通信问题，单纯使用是不行的
     /// </summary>
-    class PortTCP
+    partial class PortTCP
     {
         public TcpClient tcpClient;
         string reader_ip;

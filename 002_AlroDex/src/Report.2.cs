@@ -7,7 +7,7 @@ namespace AlroDex
     /// Receives the native library's reports and passes tag reads and error codes to the
     /// application delegates.
     /// </summary>
-    class Report
+    partial class Report
     {
         private const string filenameDll = "VelviVel.dll";
 
@@ -18,13 +18,6 @@ namespace AlroDex
         public static volatile bool m_bReportStop = false;
         public static volatile bool m_bReportTagOperation = false;
         public static bool m_TestReportStop = false;
-
-        /// <summary>
-        /// The application must assign these delegates before reads begin; the error delegate is
-        /// called without a null check.
-        /// </summary>
-        public static VelviVel.CallBackReadTagData callbackreadtagdata;
-        public static VelviVel.CallBackErrorCode callbackerrorcode;
 
         private Tools tool = new Tools();
 
@@ -79,11 +72,20 @@ namespace AlroDex
         private CallReportTest callReportTest;
 
         /// <summary>
-        /// Each callback is registered only once per instance, so calling this again does nothing
-        /// and always returns true.
+        /// Resets the shared static report state (pc, tid and data are not cleared), then
+        /// registers each callback once per instance, so calling this again only clears the
+        /// state; it always returns true.
         /// </summary>
         public bool ReportInitialize()
         {
+            Report.hasTagReportedEventData = 0;
+            Report.inventoryRoundCompletedEventData = 0;
+            Report.reportTagEventData.epc = "";       
+            Report.readTagData = false;
+            Report.reportTagEventData.rssi = "";         
+            Report.reportTagEventData.channel = "";           
+            Report.reportTagEventData.phase = "";
+            Report.reportTagEventData.antenna = "";
 
             if (callbackReportTagOpertion == null)
             {

@@ -5,22 +5,8 @@ namespace AlroDex
     /// <summary>
     /// 实现C++的callback回调机制，主要原因每次回调数据要报告事件变量的变化
     /// </summary>
-    public class Report
+    public partial class Report
     {
-        /// <summary>
-        /// Resets the shared static report state. pc, tid and data are not cleared here.
-        /// </summary>
-        public void ReportInitialize()
-        {
-            Report.hasTagReportedEventData = 0;
-            Report.inventoryRoundCompletedEventData = 0;
-            Report.reportTagEventData.epc = "";       
-            Report.readTagData = false;
-            Report.reportTagEventData.rssi = "";         
-            Report.reportTagEventData.channel = "";           
-            Report.reportTagEventData.phase = "";
-            Report.reportTagEventData.antenna = "";
-        }
         //设置回调函数
         public static CallBackReadTagData callbackreadtagdata;
         /// <summary>

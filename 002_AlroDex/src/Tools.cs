@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Text;
 using System.Threading;
 
 namespace AlroDex
@@ -8,6 +10,75 @@ namespace AlroDex
     /// </summary>
     public class Tools
     {
+        /// <summary>
+        /// Byte buffer that PortUDP builds its requests in and parses replies from.
+        /// </summary>
+        private List<byte> buffer = new List<byte>();
+
+        public void Append(string text)
+        {
+            buffer.AddRange(Encoding.ASCII.GetBytes(text));
+        }
+
+        public void Append(byte value)
+        {
+            buffer.Add(value);
+        }
+
+        public void Append(byte[] data)
+        {
+            buffer.AddRange(data);
+        }
+
+        public void Clear()
+        {
+            buffer.Clear();
+        }
+
+        public byte[] GetByteArray()
+        {
+            return buffer.ToArray();
+        }
+
+        /// <summary>
+        /// The buffer as upper-case hex without separators, e.g. a MAC as "02A1B2C3D4E5".
+        /// </summary>
+        public override string ToString()
+        {
+            return ByteArrayToHexString(buffer.ToArray(), buffer.Count, false);
+        }
+
+        /// <summary>
+        /// The inverse of ToString: "02A1B2" gives 0x02, 0xA1, 0xB2.
+        /// </summary>
+        public static byte[] ArgStringHexToByte(string hex)
+        {
+            byte[] data = new byte[hex.Length / 2];
+            for (int i = 0; i < data.Length; i++)
+            {
+                data[i] = Convert.ToByte(hex.Substring(i * 2, 2), 16);
+            }
+            return data;
+        }
+
+        /// <summary>
+        /// The first length bytes as upper-case hex, with a space between bytes when spaced is
+        /// true.
+        /// </summary>
+        public string ByteArrayToHexString(byte[] data, int length, bool spaced)
+        {
+            StringBuilder hex = new StringBuilder();
+            for (int i = 0; i < length; i++)
+            {
+                if (spaced && i > 0)
+                {
+                    hex.Append(' ');
+                }
+                hex.Append(data[i].ToString("X2"));
+            }
+            return hex.ToString();
+        }
+
         /// <summary>
         /// 当前的Tick
         /// </summary>

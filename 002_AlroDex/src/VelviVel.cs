@@ -103,8 +103,8 @@ namespace AlroDex
         public struct DeviceInformation
         {
             /// <summary>
-            /// Field order matches the comma-separated reply read by PortUDP.Getinformation, except
-            /// that there gateway comes before subnet.
+            /// Field order matches the array returned by PortUDP.Getinformation, except that there
+            /// gateway comes before subnet.
             /// </summary>
             public string macAddress;
             public string version;
@@ -151,7 +151,7 @@ namespace AlroDex
         /// <returns></returns>
         public uint ConnectWithVCP(string comPort) {
             if (!comPort.Contains("COM")&& !astool.IsNumberic(comPort.Substring(4))) {
-                return (uint)ipj_error.E_IPJ_ERROR_INVALID_INPUT;
+                return (uint)AlroDex.ipj_error.E_IPJ_ERROR_INVALID_INPUT;
             }
             ipj_error ipj_error = ipj_error.E_IPJ_ERROR_SUCCESS;
             // Clears the static report state so values from an earlier session are not carried
@@ -399,7 +399,7 @@ namespace AlroDex
         {
             if(ImpinjHandler.m_bInventory==false)
             {
-                return (uint)ipj_error.E_IPJ_ERROR_INVALID_INPUT;
+                return (uint)AlroDex.ipj_error.E_IPJ_ERROR_INVALID_INPUT;
             }
             // The stop flag is raised first, and 100 ms is allowed so the report thread can leave
             // its loop before it is aborted.
@@ -739,7 +739,7 @@ namespace AlroDex
         public uint LockMemory(TagMask tagMask,  TagAction tagAction,uint accessPassword, byte[] epcData) {
             if (epcData.Length / 2 <= 0 || epcData.Length / 2 > 32)
             {
-                return (uint)ipj_error.E_IPJ_ERROR_INVALID_INPUT;
+                return (uint)AlroDex.ipj_error.E_IPJ_ERROR_INVALID_INPUT;
             }
             ipj_error ipj_error = ipj_error.E_IPJ_ERROR_SUCCESS;
             // Layout: bits 0 to 9 are action, bits 10 to 19 are mask, two bits per area in the
@@ -981,7 +981,7 @@ namespace AlroDex
             // epcData must hold 2 to 65 bytes.
             if (epcData.Length / 2 <= 0 || epcData.Length / 2 > 32)
             {
-                return (uint)ipj_error.E_IPJ_ERROR_INVALID_INPUT;
+                return (uint)AlroDex.ipj_error.E_IPJ_ERROR_INVALID_INPUT;
             }
             ipj_error ipj_error = ipj_error.E_IPJ_ERROR_SUCCESS;
             ImpinjHandler.ipj_set_value(ipj_key.E_IPJ_KEY_TAG_OPERATION_ENABLE, 1);
@@ -1496,7 +1496,7 @@ namespace AlroDex
             // RFMODE2000 are refused here.
             if(mode<0||mode>Types.RfMode.RFMODE4)
             {
-                return (uint)ipj_error.E_IPJ_ERROR_INVALID_INPUT;
+                return (uint)AlroDex.ipj_error.E_IPJ_ERROR_INVALID_INPUT;
             }
             ipj_error ipj_error = ipj_error.E_IPJ_ERROR_SUCCESS;
             ipj_error = ImpinjHandler.ipj_set_value(ipj_key.E_IPJ_KEY_RF_MODE, (uint)mode);
@@ -1535,7 +1535,7 @@ namespace AlroDex
             // Accepts S0 to S3 (0 to 3).
             if (session < 0 || session > Types.SessionType.SESSION_S3)
             {
-                return (uint)ipj_error.E_IPJ_ERROR_INVALID_INPUT;
+                return (uint)AlroDex.ipj_error.E_IPJ_ERROR_INVALID_INPUT;
             }
             ipj_error ipj_error = ipj_error.E_IPJ_ERROR_SUCCESS;
             ipj_error = ImpinjHandler.ipj_set_value(ipj_key.E_IPJ_KEY_INVENTORY_SESSION, (uint)session);
@@ -1573,7 +1573,7 @@ namespace AlroDex
             // Accepts values 0 to 3.
             if (mode < 0 || mode > Types.SearchMode.SINGLE_TARGET)
             {
-                return (uint)ipj_error.E_IPJ_ERROR_INVALID_INPUT;
+                return (uint)AlroDex.ipj_error.E_IPJ_ERROR_INVALID_INPUT;
             }
             ipj_error ipj_error = ipj_error.E_IPJ_ERROR_SUCCESS;
             ipj_error = ImpinjHandler.ipj_set_value(ipj_key.E_IPJ_KEY_INVENTORY_SEARCH_MODE, (uint)mode);
@@ -1617,8 +1617,8 @@ namespace AlroDex
         /// <param name="deviceInformation"></param>
         public void GetDeviceInformation(ref DeviceInformation deviceInformation)
         {
-            // Binds local UDP port 50001 and broadcasts a request. The reply is read as nine
-            // comma-separated fields.
+            // Binds local UDP port 50001 and broadcasts a discovery request. The last reader that
+            // answers fills the nine fields.
             PortUDP portUDP = new PortUDP(50001);
             string[] information = new string[9];
             information = portUDP.Getinformation();
@@ -1645,6 +1645,28 @@ namespace AlroDex
             PortUDP portUDP = new PortUDP(50001);
             List<string> tempList = portUDP.GetDeviceIPList();
             ipList = tempList;  
+        }
+
+        /// <summary>
+        /// One entry of a combo box list: an enum member's name and value.
+        /// </summary>
+        public class ComboxItem
+        {
+            public string name { get; set; }
+            public int value { get; set; }
+        }
+
+        /// <summary>
+        /// The members of an enum in value order, as items for a combo box's DataSource.
+        /// </summary>
+        public List<ComboxItem> getComboxList(Type enumType)
+        {
+            List<ComboxItem> items = new List<ComboxItem>();
+            foreach (object member in Enum.GetValues(enumType))
+            {
+                items.Add(new ComboxItem { name = member.ToString(), value = Convert.ToInt32(member) });
+            }
+            return items;
         }
 
         /// <summary>
@@ -1742,8 +1764,8 @@ namespace AlroDex
         }
 
         /// <summary>
-        /// Sends the device password in the reset format built by resetRemoteDevice, then waits 3
-        /// s.
+        /// Sends a restart to the device found by discovery, with the password it reported, then
+        /// waits 3 s.
         /// </summary>
         public bool ResetEthernetDevice()
         {
