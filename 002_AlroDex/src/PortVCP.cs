@@ -42,7 +42,7 @@ namespace AlroDex
             // -1 makes reads wait forever until Vcp_Receive sets its own timeout.
             Vcp_Serial.ReadTimeout = -1;
             Vcp_Serial.Handshake = Handshake.None;
-            Vcp_Serial.DiscardNull = false;
+            // DiscardNull keeps its default, false: Mono throws NotImplementedException on setting it.
             // The port is opened only if its name is among the ports the system currently reports,
             // which avoids an exception for an unplugged device.
             if (Vcp_Searching() == true)
