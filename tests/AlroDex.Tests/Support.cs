@@ -56,6 +56,7 @@ namespace AlroDex.Tests
             Process.Start("kill", process.Id.ToString()).WaitForExit();
             process.WaitForExit(5000);
             Directory.SetCurrentDirectory(Root);
+            Directory.Delete(Folder, true);
         }
 
         private static int FreePort()
@@ -96,20 +97,22 @@ namespace AlroDex.Tests
 
         public DemoWindow()
         {
+            bool shown = false;
             Thread ui = new Thread(() =>
             {
                 Form = new AlroDex_Demo_Tool.AlroDex_Demo_Tool();
+                Form.Shown += (sender, e) => shown = true;
                 Application.Run(Form);
             });
             ui.SetApartmentState(ApartmentState.STA);
             ui.Start();
-            ReaderProcess.WaitUntil(() => Form != null && Form.IsHandleCreated && Form.Visible);
+            ReaderProcess.WaitUntil(() => shown);
         }
 
         public T Get<T>(string name) where T : class
         {
             return (T)typeof(AlroDex_Demo_Tool.AlroDex_Demo_Tool)
-                .GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Form);
+                .GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(Form);
         }
 
         public void Do(Action action)
@@ -129,19 +132,25 @@ namespace AlroDex.Tests
             Do(() => Get<Control>(name).Text = text);
         }
 
-        /// <summary>Brings the control's tab to the front and clicks it.</summary>
+        /// <summary>Brings the tabs that hold the control to the front and returns it.</summary>
+        public T Reveal<T>(string name) where T : Control
+        {
+            T control = Get<T>(name);
+            for (Control parent = control.Parent; parent != null; parent = parent.Parent)
+            {
+                if (parent is TabPage page)
+                {
+                    ((TabControl)page.Parent).SelectedTab = page;
+                }
+            }
+            return control;
+        }
+
         public void Click(string name)
         {
             Do(() =>
             {
-                Control control = Get<Control>(name);
-                for (Control parent = control.Parent; parent != null; parent = parent.Parent)
-                {
-                    if (parent is TabPage page)
-                    {
-                        ((TabControl)page.Parent).SelectedTab = page;
-                    }
-                }
+                Control control = Reveal<Control>(name);
                 Assert.True(control.Enabled, name + " is disabled");
                 ((Button)control).PerformClick();
             });
