@@ -1733,7 +1733,8 @@ namespace AlroDex
         }
 
         /// <summary>
-        /// Re-sends the device's current network fields with dhcp set to "1".
+        /// Switches DHCP on ("1") at the device found by discovery; with DHCP on, setRemoteDevice
+        /// sends only that value.
         /// </summary>
         public bool SetDHCP()
         {

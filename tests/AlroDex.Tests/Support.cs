@@ -105,6 +105,7 @@ namespace AlroDex.Tests
                 Application.Run(Form);
             });
             ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
             ui.Start();
             ReaderProcess.WaitUntil(() => shown);
         }
