@@ -10,7 +10,6 @@ READER_ADDRESS=10.77.0.2
 network_down() {
     ip netns del "$HOST_NS" 2>/dev/null || true
     ip netns del "$READER_NS" 2>/dev/null || true
-    return 0
 }
 
 network_up() {

@@ -10,7 +10,7 @@ protocol); run it so only inside the project's network namespaces.
 
     reader.py --tags FILE [--tcp ADDRESS:PORT] [--serial /dev/ttyUSB_COM1] [--udp]
 """
-import argparse, atexit, copy, ipaddress, os, pty, random, signal, socket, subprocess, sys, threading, time, tty
+import argparse, atexit, ipaddress, os, pty, random, signal, socket, subprocess, sys, threading, time, tty
 
 # ipj_key, in the order of AlroDex/src/IpjTypes.cs.
 KEYS = """PROFILE_ID ANTENNA_CONFIG WRITE_MEM_BANK WRITE_WORD_POINTER WRITE_WORD_COUNT
@@ -31,7 +31,6 @@ ANTENNA_DWELL_LIST INVENTORY_SELECT_FLAG SELECT_ENABLE SELECT_MEM_BANK SELECT_PO
 SELECT_MASK_LENGTH SELECT_MASK_VALUE SELECT_TARGET SELECT_ACTION FAST_ID_ENABLE
 TAG_BUFFER_COUNT_MAXIMUM TAG_BUFFER_COUNT_NOTIFY_THRESHOLD REGION_CHANNEL_MASK RESET_COLD
 RESET_WARM MODE_INDICATION AUTOSTOP_TAG_COUNT READ_MEM_BANK READ_WORD_POINTER READ_WORD_COUNT""".split()
-KEY = {name: number for number, name in enumerate(KEYS)}
 # Keys with more than one value index, and their defaults.
 SIZES = {'ANTENNA_SEQUENCE': 16, 'ANTENNA_DWELL_LIST': 16, 'REGION_CHANNEL_TABLE': 50, 'WRITE_DATA': 32,
          'SELECT_MASK_VALUE': 16}
