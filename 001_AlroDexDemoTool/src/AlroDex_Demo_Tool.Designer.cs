@@ -253,6 +253,7 @@ namespace AlroDex_Demo_Tool
             this.Scan.TabIndex = 3;
             this.Scan.Text = "Scan";
             this.Scan.UseVisualStyleBackColor = true;
+            this.Scan.Visible = false;
             this.Scan.Click += new System.EventHandler(this.button4_Click);
             // 
             // btnVcpDisConn

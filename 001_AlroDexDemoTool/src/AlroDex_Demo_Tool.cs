@@ -525,9 +525,9 @@ namespace AlroDex_Demo_Tool
         {
             uint nret = 0;
 
-            // Same rule, index equals enum value. GetMode_Click relies on it in reverse when it
-            // sets SelectedIndex from the mode.
-            nret = Device.SetRfMode((RfMode)cmbMode.SelectedIndex);
+            // RfMode has no value 3, so the list goes by the item's value, not its position.
+            // GetMode_Click selects the item by value in the same way.
+            nret = Device.SetRfMode((RfMode)cmbMode.SelectedValue);
 
             Devmes.AppendText(DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss") + (nret == 0 ? " Set mode command sent successfully." : " Set mode command sent failed.") + Environment.NewLine);
             this.Devmes.ScrollToCaret();
@@ -541,7 +541,7 @@ namespace AlroDex_Demo_Tool
             nret = Device.GetRfMode(ref mode);
             if (nret == 0)
             {
-                cmbMode.SelectedIndex = Convert.ToInt32(mode);
+                cmbMode.SelectedValue = Convert.ToInt32(mode);
                 getModeErr = false;
             }
             else
@@ -945,7 +945,8 @@ namespace AlroDex_Demo_Tool
         }
         /// <summary>
         /// Each combo is bound to the SDK's list for its enum. The set and get handlers convert
-        /// between SelectedIndex and enum value, so each list's order must follow the enum values.
+        /// between SelectedIndex and enum value, so each list's order must follow the enum values;
+        /// the Mode list, whose values have gaps, goes by SelectedValue instead.
         /// </summary>
         private void SetCombolList()
         {
@@ -1281,8 +1282,12 @@ namespace AlroDex_Demo_Tool
 
         private void AlroDex_Demo_Tool_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Disconnects only when a connection was made. A running inventory is not stopped
-            // first.
+            // A running inventory is stopped first, as the DisConnect handlers do, so its report
+            // thread ends with the window. Disconnects only when a connection was made.
+            if (m_bInventory)
+            {
+                StopInventory();
+            }
             if (isConnected)
             {
                 Device.Disconnect();

@@ -19,7 +19,7 @@ namespace AlroDex.Tests
         }
 
         [Fact]
-        public void StartsWithFilledListsAndScansSerialPorts()
+        public void StartsWithFilledListsAndSerialPorts()
         {
             using (DemoWindow demo = new DemoWindow())
             {
@@ -37,12 +37,47 @@ namespace AlroDex.Tests
                     Assert.Equal(4, demo.Reveal<ComboBox>("cmbSessioin").Items.Count);
                     Assert.Equal("DUAL_TARGET_B_TO_A_SELECTEDFIRST", demo.Reveal<ComboBox>("cmbSearch").Text);
                     Assert.Equal(SerialPort.GetPortNames(), Names(demo, "ComPort"));
+                    Assert.False(demo.Get<Button>("Scan").Visible);
                 });
-                using (ReaderProcess reader = new ReaderProcess(serial: "/dev/ttyUSB_COM8"))
-                {
-                    demo.Click("Scan");
-                    demo.Do(() => Assert.Contains("/dev/ttyUSB_COM8", Names(demo, "ComPort")));
-                }
+            }
+        }
+
+        private static void ConnectOverTcp(DemoWindow demo, ReaderProcess reader)
+        {
+            demo.Type("cmbTCPIPAddr", "127.0.0.1");
+            demo.Type("TcpPort", reader.Port.ToString());
+            demo.Click("button5");
+            demo.Do(() => Assert.True(demo.Get<Button>("btnTCPDisconn").Enabled));
+        }
+
+        [Fact]
+        public void ModeListGoesByTheModesValue()
+        {
+            using (ReaderProcess reader = new ReaderProcess())
+            using (DemoWindow demo = new DemoWindow())
+            {
+                ConnectOverTcp(demo, reader);
+                demo.Do(() => demo.Reveal<ComboBox>("cmbMode").SelectedIndex = 3);
+                demo.Click("SetRFMode");
+                demo.Do(() => demo.Get<ComboBox>("cmbMode").SelectedIndex = 0);
+                demo.Click("GetMode");
+                Assert.Equal("RFMODE4", demo.Text("cmbMode"));
+                Assert.Contains("<values>RFMODE4</values>", File.ReadAllText("ASP51NV2SettingInfo.xml"));
+            }
+        }
+
+        [Fact]
+        public void ClosingDuringAnInventoryStopsIt()
+        {
+            using (ReaderProcess reader = new ReaderProcess())
+            {
+                DemoWindow demo = new DemoWindow();
+                ConnectOverTcp(demo, reader);
+                demo.Click("StartInventory");
+                ReaderProcess.WaitUntil(() => int.Parse(demo.Text("lblTotalSingulation")) > 0);
+                demo.Dispose();
+                // Refused when no inventory runs; an inventory left running is stopped by it.
+                Assert.Equal((uint)ipj_error.E_IPJ_ERROR_INVALID_INPUT, new VelviVel().StopInventory());
             }
         }
 
@@ -52,7 +87,6 @@ namespace AlroDex.Tests
             using (ReaderProcess reader = new ReaderProcess(serial: "/dev/ttyUSB_COM9"))
             using (DemoWindow demo = new DemoWindow())
             {
-                demo.Click("Scan");
                 demo.Do(() => demo.Get<ComboBox>("ComPort").SelectedIndex = demo.Get<ComboBox>("ComPort").Items.IndexOf("/dev/ttyUSB_COM9"));
                 demo.Click("Connect");
                 Assert.True("2.1.0.3" == demo.Text("txtFirm"), demo.Log);
