@@ -153,9 +153,7 @@ namespace AlroDex.Tests
                 demo.Type("TcpPort", "1");
                 demo.Click("button5");
                 Assert.Contains("Connect failed.(2)", demo.Log);
-                demo.Type("TcpPort", reader.Port.ToString());
-                demo.Click("button5");
-                demo.Do(() => Assert.True(demo.Get<Button>("btnTCPDisconn").Enabled));
+                ConnectOverTcp(demo, reader);
 
                 demo.Type("txtCustomRegion1", "1");
                 demo.Type("txtCustomRegion2", "1");
