@@ -339,7 +339,7 @@ def serve_serial(reader, link):
 
 class Discovery:
     """PortUDP's protocol: CRLF lines, 'MA' + six MAC bytes first, then 'PW' + password."""
-    MAC = bytes([0x02, 0xA1, 0xB2, 0xC3, 0xD4, 0xE5])
+    MAC = bytes([0x02, 0xA1, 0xB2, 0xFF, 0xD4, 0xE5])   # one 0xff byte, as a real MAC may have
     PORT = 50001
 
     def __init__(self, tcp):

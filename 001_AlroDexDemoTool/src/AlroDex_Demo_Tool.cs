@@ -251,14 +251,15 @@ namespace AlroDex_Demo_Tool
             byte[] selectedepc = new byte[0];
             selectedepc = HexStringToByteArray(selectedEPC);
 
-            // The bank falls back to RESERVED when no radio button is checked. The password is
-            // parsed as hex, and an empty box sends 0.
+            // The bank falls back to RESERVED when no radio button is checked. The start address
+            // and password are parsed as hex, as their key filters allow, and an empty password
+            // box sends 0.
             nret = Device.WriteMemory(                                                              //write tag
                        SELSERVED.Checked ? MemBankType.MEM_RESERVED :
                        SELEPC.Checked ? MemBankType.MEM_EPC :
                        SELTID.Checked ? MemBankType.MEM_TID :
                        SELUSER.Checked ? MemBankType.MEM_USER : MemBankType.MEM_RESERVED,
-                       Convert.ToUInt32(this.text_off.Text),   //Memory start address
+                       Convert.ToUInt32(this.text_off.Text, 16),   //Memory start address
                        Convert.ToUInt32(this.ReadPassward.Text == "" ? "0" : this.ReadPassward.Text, 16),   //epc tag password
                        epc,
                        selectedepc);
@@ -307,8 +308,8 @@ namespace AlroDex_Demo_Tool
                         SELEPC.Checked ? MemBankType.MEM_EPC :
                         SELTID.Checked ? MemBankType.MEM_TID :
                         SELUSER.Checked ? MemBankType.MEM_USER : MemBankType.MEM_RESERVED,
-                       Convert.ToUInt32(this.text_off.Text),   //Memory start address
-                       Convert.ToUInt32(this.ReadLenth.Text),   //length
+                       Convert.ToUInt32(this.text_off.Text, 16),   //Memory start address
+                       Convert.ToUInt32(this.ReadLenth.Text, 16),   //length
                        Convert.ToUInt32(this.ReadPassward.Text == "" ? "0" : this.ReadPassward.Text, 16),   //epc tag password
                        selectedepc);
 
@@ -370,10 +371,11 @@ namespace AlroDex_Demo_Tool
                 button1_Click_2(button1, e);
                 GetFirm();
 
-                // The connection counts as failed only when all seven reads failed. One successful
-                // read is enough to treat the reader as connected.
+                // The connection counts as failed only when all seven reads failed, and it is then
+                // released. One successful read is enough to treat the reader as connected.
                 if (getRegionErr && getAntennaErr && getPowerErr && getModeErr && getSessionErr && getSearchErr && getFirmErr)
                 {
+                    Device.Disconnect();
                     button5.Enabled = true;
                     Devmes.AppendText(DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss") + " Connect failed." + "(" + nret + ")" + Environment.NewLine);
                     this.Devmes.ScrollToCaret();

@@ -152,6 +152,7 @@ namespace AlroDex
             string[] strings = Address.Split(':');
             porttcp.Tcp_Address = strings[0];
             porttcp.Tcp_Port = Convert.ToInt32(strings[1]);
+            portType = Types.PortType.PORT_TYPE_TCP;
             callbackPortOpen = porttcp.Tcp_Open;
             callbackPortClose = porttcp.Tcp_Close;
             callbackPortTransmit = porttcp.Tcp_Transmit;
@@ -189,6 +190,7 @@ namespace AlroDex
                 callbackSleep = portvcp.Vcp_Sleep;
             }
             portvcp.Vcp_Port = Address;
+            portType = Types.PortType.PORT_TYPE_USB;
             callbackPortOpen = portvcp.Vcp_Open;
             callbackPortClose = portvcp.Vcp_Close; 
             callbackPortTransmit = portvcp.Vcp_Transmit;

@@ -11,7 +11,7 @@ namespace AlroDex
     partial class PortHandler
     {
         /// <summary>
-        /// Selects which link PcPort_Close shuts down.
+        /// Selects which link PcPort_Close shuts down; the latest Initialize call sets it.
         /// </summary>
         private Types.PortType portType;
 
@@ -25,11 +25,11 @@ namespace AlroDex
         {
             if (portType == Types.PortType.PORT_TYPE_USB)
             {
-                usb.DisConnect();
+                portvcp.Vcp_Close();
             }
             else if (portType == Types.PortType.PORT_TYPE_TCP)
             {
-                tcp.DisConnect();
+                porttcp.Tcp_Close();
             }
 
         }

@@ -74,7 +74,16 @@ namespace AlroDex
         public bool Tcp_Searching()
         {
             Ping ping = new Ping();
-            PingReply pr = ping.Send(Tcp_Address);
+            PingReply pr;
+            // An address that cannot be resolved or pinged throws; it counts as not found.
+            try
+            {
+                pr = ping.Send(Tcp_Address);
+            }
+            catch
+            {
+                return false;
+            }
             if (pr.Status == IPStatus.Success)
             {
                 return true;

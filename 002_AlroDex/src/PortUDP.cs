@@ -211,14 +211,14 @@ namespace AlroDex
                     recv = udpClient.Receive(ref endPoint);
 
                     // Bytes 2..7 hold the replying reader's MAC after "MA". The echoed request has
-                    // 0xff in all six and is dropped here. A packet shorter than 8 bytes throws
-                    // and is skipped by the catch.
+                    // 0xff in all six and is dropped here; a MAC with only some 0xff bytes is kept.
+                    // A packet shorter than 8 bytes throws and is skipped by the catch.
                     if (recv[2] != 0xff
-                        && recv[3] != 0xff
-                        && recv[4] != 0xff
-                        && recv[5] != 0xff
-                        && recv[6] != 0xff
-                        && recv[7] != 0xff)
+                        || recv[3] != 0xff
+                        || recv[4] != 0xff
+                        || recv[5] != 0xff
+                        || recv[6] != 0xff
+                        || recv[7] != 0xff)
                     {
 
                         tools.Clear();
@@ -383,11 +383,11 @@ namespace AlroDex
                     recv = udpClient.Receive(ref endPoint);
 
                     if (recv[2] != 0xff
-                        && recv[3] != 0xff
-                        && recv[4] != 0xff
-                        && recv[5] != 0xff
-                        && recv[6] != 0xff
-                        && recv[7] != 0xff)
+                        || recv[3] != 0xff
+                        || recv[4] != 0xff
+                        || recv[5] != 0xff
+                        || recv[6] != 0xff
+                        || recv[7] != 0xff)
                     {
 
                         tools.Clear();
@@ -466,11 +466,11 @@ namespace AlroDex
                     recv = udpClient.Receive(ref endPoint);
 
                     if (recv[2] != 0xff
-                        && recv[3] != 0xff
-                        && recv[4] != 0xff
-                        && recv[5] != 0xff
-                        && recv[6] != 0xff
-                        && recv[7] != 0xff)
+                        || recv[3] != 0xff
+                        || recv[4] != 0xff
+                        || recv[5] != 0xff
+                        || recv[6] != 0xff
+                        || recv[7] != 0xff)
                     {
 
                         tools.Clear();

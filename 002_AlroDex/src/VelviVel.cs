@@ -150,7 +150,7 @@ namespace AlroDex
         /// <param name="comPort"></param>
         /// <returns></returns>
         public uint ConnectWithVCP(string comPort) {
-            if (!comPort.Contains("COM")&& !astool.IsNumberic(comPort.Substring(4))) {
+            if (!comPort.Contains("COM")&& (comPort.Length < 4 || !astool.IsNumberic(comPort.Substring(4)))) {
                 return (uint)AlroDex.ipj_error.E_IPJ_ERROR_INVALID_INPUT;
             }
             ipj_error ipj_error = ipj_error.E_IPJ_ERROR_SUCCESS;
@@ -189,7 +189,7 @@ namespace AlroDex
             string vIpAddress = ipAddress + ":" + tcpPort;
             IPAddress ip;
             string[] ipSplit = vIpAddress.Split(':');
-            if (!IPAddress.TryParse(ipSplit[0], out ip) && !astool.IsNumberic(ipSplit[1]))
+            if (!IPAddress.TryParse(ipSplit[0], out ip) || !astool.IsNumberic(ipSplit[1]))
             {
                 return (uint)ipj_error.E_IPJ_ERROR_INVALID_INPUT;
             }
@@ -526,7 +526,12 @@ namespace AlroDex
                 ImpinjHandler.ipj_set_value(ipj_key.E_IPJ_KEY_TAG_OPERATION_ENABLE, 0);
                 return (uint)ipj_error;
             }
-            ipj.VelviVelPerformAccess();
+            ipj_error = (ipj_error)ipj.VelviVelPerformAccess();
+            if (ipj_error != ipj_error.E_IPJ_ERROR_SUCCESS)
+            {
+                EndFailedAccess(ipj_key.E_IPJ_KEY_ACCESS_PASSWORD);
+                return (uint)ipj_error;
+            }
             ipj_error = ImpinjHandler.ipj_set_value(ipj_key.E_IPJ_KEY_TAG_OPERATION_ENABLE, 0);
             if (ipj_error != ipj_error.E_IPJ_ERROR_SUCCESS)
             {
@@ -618,6 +623,7 @@ namespace AlroDex
             ipj_error = (ipj_error)ipj.VelviVelPerformAccess();
             if (ipj_error != ipj_error.E_IPJ_ERROR_SUCCESS)
             {
+                EndFailedAccess(ipj_key.E_IPJ_KEY_ACCESS_PASSWORD);
                 return (uint)ipj_error;
             }          
             // Cleanup order mirrors WriteMemory: operation off, password 0, autostop 0, select
@@ -948,6 +954,7 @@ namespace AlroDex
             ipj_error = (ipj_error)ipj.VelviVelPerformAccess();
             if (ipj_error != ipj_error.E_IPJ_ERROR_SUCCESS)
             {
+                EndFailedAccess(ipj_key.E_IPJ_KEY_ACCESS_PASSWORD);
                 return (uint)ipj_error;
             }
             ipj_error = ImpinjHandler.ipj_set_value(ipj_key.E_IPJ_KEY_TAG_OPERATION_ENABLE, 0);
@@ -984,7 +991,7 @@ namespace AlroDex
                 return (uint)AlroDex.ipj_error.E_IPJ_ERROR_INVALID_INPUT;
             }
             ipj_error ipj_error = ipj_error.E_IPJ_ERROR_SUCCESS;
-            ImpinjHandler.ipj_set_value(ipj_key.E_IPJ_KEY_TAG_OPERATION_ENABLE, 1);
+            ipj_error = ImpinjHandler.ipj_set_value(ipj_key.E_IPJ_KEY_TAG_OPERATION_ENABLE, 1);
             if (ipj_error != ipj_error.E_IPJ_ERROR_SUCCESS)
             {
                 return (uint)ipj_error;
@@ -994,7 +1001,7 @@ namespace AlroDex
             {
                 return (uint)ipj_error;
             }
-            ImpinjHandler.ipj_set_value(ipj_key.E_IPJ_KEY_TAG_OPERATION, (uint)ipj_tag_operations.E_IPJ_TAG_OPERATION_KILL);
+            ipj_error = ImpinjHandler.ipj_set_value(ipj_key.E_IPJ_KEY_TAG_OPERATION, (uint)ipj_tag_operations.E_IPJ_TAG_OPERATION_KILL);
             if (ipj_error != ipj_error.E_IPJ_ERROR_SUCCESS)
             {
                 return (uint)ipj_error;
@@ -1015,6 +1022,7 @@ namespace AlroDex
             ipj_error = (ipj_error)ipj.VelviVelPerformAccess();
             if (ipj_error != ipj_error.E_IPJ_ERROR_SUCCESS)
             {
+                EndFailedAccess(ipj_key.E_IPJ_KEY_KILL_PASSWORD);
                 return (uint)ipj_error;
             }
             ipj_error = ImpinjHandler.ipj_set_value(ipj_key.E_IPJ_KEY_TAG_OPERATION_ENABLE, 0);
@@ -1036,6 +1044,18 @@ namespace AlroDex
             }
             ipj_error = (ipj_error)ipj.VelviVelClearSelectMask();
             return (uint)ipj_error;
+        }
+
+        /// <summary>
+        /// Takes a failed access's tag operation, password, autostop and select mask off the
+        /// reader again, so that a later inventory does not perform the operation.
+        /// </summary>
+        private void EndFailedAccess(ipj_key passwordKey)
+        {
+            ImpinjHandler.ipj_set_value(ipj_key.E_IPJ_KEY_TAG_OPERATION_ENABLE, 0);
+            ImpinjHandler.ipj_set_value(passwordKey, 0);
+            ImpinjHandler.ipj_set_value(ipj_key.E_IPJ_KEY_AUTOSTOP_TAG_COUNT, 0);
+            ipj.VelviVelClearSelectMask();
         }
 
      

@@ -108,10 +108,15 @@ namespace AlroDex.Tests
                 });
                 Assert.Equal("E2801160600002054E1C0A02", demo.Text("txtSelectedTag"));
 
+                // Start address and length are hex, as their key filters allow.
                 demo.Do(() => demo.Get<RadioButton>("SELUSER").Checked = true);
-                demo.Type("ReadLenth", "2");
+                demo.Type("txtEpc", "BBBB");
+                demo.Type("text_off", "A");
+                demo.Click("Write_Epc");
+                demo.Type("text_off", "1");
+                demo.Type("ReadLenth", "B");
                 demo.Click("ReadTag");
-                demo.Do(() => Assert.Equal("11112222", demo.Get<ListView>("DatalistView").Items[1].SubItems[4].Text));
+                demo.Do(() => Assert.Equal("222233334444555566667777888899990000BBBBCCCC", demo.Get<ListView>("DatalistView").Items[1].SubItems[4].Text));
 
                 demo.Click("button6");
                 Form dialog = null;

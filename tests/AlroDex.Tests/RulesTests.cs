@@ -7,8 +7,8 @@ using static AlroDex.Types;
 namespace AlroDex.Tests
 {
     /// <summary>
-    /// Rules the jobs rest on: the key numbering SetValue relies on, and the hex conversions
-    /// that PortUDP matches MAC addresses with.
+    /// Rules the jobs rest on: the key numbering SetValue relies on, the hex conversions
+    /// that PortUDP matches MAC addresses with, and the big-endian PC/EPC words.
     /// </summary>
     public class RulesTests
     {
@@ -35,6 +35,7 @@ namespace AlroDex.Tests
             tools.Append("MA");
             tools.Append((byte)0xff);
             Assert.Equal(new byte[] { 0x4D, 0x41, 0xff }, tools.GetByteArray());
+            Assert.Equal(new ushort[] { 0xABCD, 0x3000 }, tools.PC_EPCToUInt16Array(new byte[] { 0xAB, 0xCD, 0x30, 0x00, 0x12 }));
         }
     }
 }

@@ -60,7 +60,7 @@ namespace AlroDex.Tests
             {
                 VelviVel.DeviceInformation information = new VelviVel.DeviceInformation();
                 new VelviVel().GetDeviceInformation(ref information);
-                Assert.Equal("02A1B2C3D4E5", information.macAddress);
+                Assert.Equal("02A1B2FFD4E5", information.macAddress);
                 Assert.Equal("1.0.2", information.version);
                 Assert.Equal(ReaderAddress, information.ipAddress);
                 Assert.Equal("255.255.255.0", information.subnetMask);
