@@ -145,8 +145,9 @@ namespace AlroDex
         //动态库官方封装好的函数
         public ushort PC_EPCToUInt16(byte[] Data, uint Offset)
         {
-            // A shorter shift is taken only for a last partial byte; with bitCount 16 both shifts
-            // are 8, so the result is Data[o] << 8 | Data[o+1]. For example 0xAB, 0xCD gives 0xABCD.
+            // A shorter shift is taken only for a last partial byte; with bitCount 16 both
+            // shifts are 8, so the result is Data[o] << 8 | Data[o+1]. For example 0xAB, 0xCD
+            // gives 0xABCD.
             int upTemp, i, bitCount;
 
             /* Initialize input values */
