@@ -6,7 +6,7 @@ cd "$(dirname "$0")"
 . stubs/network.sh
 install_packages
 export DOTNET_CLI_TELEMETRY_OPTOUT=1 DOTNET_NOLOGO=1
-dotnet build 001_AlroDexDemoTool/AlroDex_Demo_Tool.csproj
+dotnet build AlroDex_Demo_Tool/AlroDex_Demo_Tool.csproj
 network_up
 display_up
 ip netns exec "$READER_NS" python3 stubs/reader.py --tags stubs/tags.txt --tcp 0.0.0.0:5000 --serial /dev/ttyUSB_COM1 --udp &
@@ -14,5 +14,5 @@ READER_PID=$!
 while [ ! -e /dev/ttyUSB_COM1 ]; do sleep 0.1; done
 trap 'kill $READER_PID; wait $READER_PID; network_down; [ -n "$XVFB_PID" ] && kill $XVFB_PID' EXIT
 echo "Reader stand-in: TCP $READER_ADDRESS port 5000, serial /dev/ttyUSB_COM1"
-cd 001_AlroDexDemoTool/bin/Debug/net48
+cd AlroDex_Demo_Tool/bin/Debug/net48
 ip netns exec "$HOST_NS" env LD_PRELOAD="$PWD/ptyshim.so" mono AlroDex_Demo_Tool.exe

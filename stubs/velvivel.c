@@ -1,7 +1,7 @@
 /*
  * Stand-in for the native reader library VelviVel.dll (not available here).
  *
- * It does a host library's work for the calls that 002_AlroDex makes: every call becomes one
+ * It does a host library's work for the calls that AlroDex makes: every call becomes one
  * text request to the reader, sent through the transmit callback that PortHandler registered,
  * and the answer is read back through the registered receive callback, so the project's own TCP
  * and serial transports carry all traffic.  Wire format, one line each way:

@@ -10,6 +10,6 @@ dotnet build
 network_up
 display_up
 trap 'network_down; [ -n "$XVFB_PID" ] && kill $XVFB_PID' EXIT
-ip netns exec "$HOST_NS" env LD_PRELOAD="$PWD/002_AlroDex/obj/native/ptyshim.so" \
+ip netns exec "$HOST_NS" env LD_PRELOAD="$PWD/AlroDex/obj/native/ptyshim.so" \
     ALRODEX_READER_NETNS="$READER_NS" ALRODEX_READER_ADDRESS="$READER_ADDRESS" \
     dotnet test --no-build
