@@ -75,7 +75,7 @@ namespace AlroDex
             ipj_error status = ipj_start((UInt32)ipj_report_action.E_IPJ_REPORT_ACTION_TAG_OP_REPORTS);
 
 
-            if (status != (ipj_error)(UInt32)ipj_status.VELVIVEL_SUCCESS)
+            if (status != ipj_error.E_IPJ_ERROR_SUCCESS)
             {
                 return (uint)status;
             }
@@ -91,7 +91,7 @@ namespace AlroDex
             {
                 status = ipj_receive();
 
-                if (status != (ipj_error)(UInt32)ipj_status.VELVIVEL_SUCCESS)
+                if (status != ipj_error.E_IPJ_ERROR_SUCCESS)
                 {
                     break;
                 }
@@ -102,7 +102,7 @@ namespace AlroDex
             // never returned, only the stop and select results.
             status = ipj_stop((UInt32)ipj_report_action.E_IPJ_REPORT_ACTION_TAG_OP_REPORTS);
 
-            if (status != (ipj_error)(UInt32)ipj_status.VELVIVEL_SUCCESS)
+            if (status != ipj_error.E_IPJ_ERROR_SUCCESS)
             {
                 return (uint)status;
             }

@@ -21,11 +21,6 @@ namespace AlroDex
         E_IPJ_ERROR_TAG_ACCESS_FAILED = 9
     }
 
-    public enum ipj_status : uint
-    {
-        VELVIVEL_SUCCESS = 0
-    }
-
     /// <summary>
     /// Numbered exactly like Types.KeyValueType (SetValue casts one into the other); the keys
     /// that KeyValueType lacks follow it.

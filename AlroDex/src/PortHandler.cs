@@ -112,7 +112,6 @@ namespace AlroDex
         {
             byte[] apHandshakeRequest = new byte[4];
             byte ch = 140;
-            uint bytesWritten;
             uint bytesRead;
             uint i;
 
@@ -190,13 +189,11 @@ namespace AlroDex
         /// </summary>
         public bool PortTcp_Write(uint bytesToWrite, byte[] pByteBuffer)
         {
-            uint byteWritten = 0;
             tcp.tcpClient.GetStream().Write(pByteBuffer, 0, (int)bytesToWrite);
             return true;
         }
         public bool PortTcp_Write(uint bytesToWrite, byte pByteBuffer)
         {
-            uint byteWritten = 0;
             tcp.tcpClient.GetStream().Write(new byte[] { pByteBuffer },0,1);
             return true;
         }
@@ -217,7 +214,6 @@ namespace AlroDex
         {
             byte[] apHandshakeRequest = new byte[4];
             byte ch = 140;
-            uint bytesWritten;
             uint bytesRead;
             uint i;
 

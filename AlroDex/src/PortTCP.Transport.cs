@@ -136,7 +136,7 @@ namespace AlroDex
             }
             else
             {
-                Tcp_NetworkStream.ReadTimeout = (int)TimeoutMs;
+                Tcp_NetworkStream.ReadTimeout = TimeoutMs;
             }
             try
             {

@@ -243,7 +243,7 @@ namespace AlroDex
                         }
                         // Carriage returns are removed before splitting on newline, so both CRLF
                         // and bare LF lines parse.
-                        string[] rst = (System.Text.Encoding.ASCII.GetString(tools.GetByteArray())).Replace("\r", "").Split('\n');
+                        string[] rst = Encoding.ASCII.GetString(tools.GetByteArray()).Replace("\r", "").Split('\n');
 
                         Console.WriteLine("From " +
                                             iPEnd.Address.ToString() + ":" + iPEnd.Port.ToString()

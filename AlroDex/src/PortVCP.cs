@@ -17,8 +17,8 @@ namespace AlroDex
         private Object Vcp_LockObject = new Object();
         private SerialPort Vcp_Serial;
         public string Vcp_Port = "COM1";
-        public int Vcp_Baud = 115200;
-        public int Vcp_DataBits = 8;
+        public int Vcp_Baud = (int)Types.BaudRateType.BAUD_RATE_MIN;
+        public int Vcp_DataBits = (int)Types.BaudRateType.BITS_PER_CHARACTER;
         public Parity Vcp_Parity;
         public StopBits Vcp_StopBits = StopBits.One;
 
@@ -113,7 +113,7 @@ namespace AlroDex
             }
             else
             {
-                Vcp_Serial.ReadTimeout = (int)TimeoutMs;
+                Vcp_Serial.ReadTimeout = TimeoutMs;
             }
             try
             {

@@ -130,10 +130,8 @@ namespace AlroDex
         /// </summary>
         private uint ReportTagOpertion(IntPtr st)
         {
-            int size = Marshal.SizeOf(typeof(ipj_tag_operation_report));
             ipj_tag_operation_report strc = (ipj_tag_operation_report)Marshal.PtrToStructure(st, typeof(ipj_tag_operation_report));
-            VelviVel.InventoryResult tagdata;
-            tagdata = new VelviVel.InventoryResult();
+            VelviVel.InventoryResult tagdata = new VelviVel.InventoryResult();
             // An error code above 0 goes to the application, and the tag data below is still
             // processed.
             if (strc.has_error && strc.error > 0)
@@ -152,8 +150,7 @@ namespace AlroDex
                 m_bReportTagOperation = true;
                 if (strc.has_tag_operation_data)
                 {
-                    var tid = tool.ByteArrayToHexString(strc.tag_operation_data.bytes, (int)strc.tag_operation_data.size, false);
-                    tagdata.tagdata.data = tid;
+                    tagdata.tagdata.data = tool.ByteArrayToHexString(strc.tag_operation_data.bytes, (int)strc.tag_operation_data.size, false);
                 }
 
             }
@@ -162,46 +159,38 @@ namespace AlroDex
             // down covers a TID on its own.
             if (strc.tag.has_tid && strc.tag.has_epc)
             {
-                var tid = tool.ByteArrayToHexString(strc.tag.tid.bytes, (int)strc.tag.tid.size, false);
-                tagdata.tagdata.tid = tid;
+                tagdata.tagdata.tid = tool.ByteArrayToHexString(strc.tag.tid.bytes, (int)strc.tag.tid.size, false);
             }
             if (strc.tag.has_pc)
             {
                 // PC is shown as four hex digits, for example 0x3000 becomes "3000".
-                var pc = strc.tag.pc.ToString("X04");
-                tagdata.tagdata.pc = pc;
+                tagdata.tagdata.pc = strc.tag.pc.ToString("X04");
             }
             if (strc.tag.has_rssi)
             {
                 // RSSI arrives in hundredths, so -6550 becomes "-65.50".
-                var rssi = ((float)strc.tag.rssi / 100.00f).ToString("F2");
-                tagdata.rssi = rssi;
+                tagdata.rssi = (strc.tag.rssi / 100.00f).ToString("F2");
             }
             if (strc.tag.has_phase)
             {
-                var phase = strc.tag.phase.ToString();
-                tagdata.phase = phase;
+                tagdata.phase = strc.tag.phase.ToString();
             }
             if (strc.tag.has_channel)
             {
-                var channel = strc.tag.channel.ToString();
-                tagdata.channel = channel;
+                tagdata.channel = strc.tag.channel.ToString();
             }
             if (strc.tag.has_antenna)
             {
-                var antenna = strc.tag.antenna.ToString();
-                tagdata.antenna = antenna;
+                tagdata.antenna = strc.tag.antenna.ToString();
             }
             if (strc.tag.has_epc)
             {
-                var epc = tool.ByteArrayToHexString(strc.tag.epc.bytes, (int)strc.tag.epc.size, false);
-                tagdata.tagdata.epc = epc;
+                tagdata.tagdata.epc = tool.ByteArrayToHexString(strc.tag.epc.bytes, (int)strc.tag.epc.size, false);
             }
             else if (strc.tag.has_tid)
             {
 
-                var tid = tool.ByteArrayToHexString(strc.tag.tid.bytes, (int)strc.tag.tid.size, false);
-                tagdata.tagdata.tid = tid;
+                tagdata.tagdata.tid = tool.ByteArrayToHexString(strc.tag.tid.bytes, (int)strc.tag.tid.size, false);
             }
 
             if (callbackreadtagdata == null)
@@ -215,7 +204,6 @@ namespace AlroDex
 
         private uint ReportStopOpertion(IntPtr st)
         {
-            int size = Marshal.SizeOf(typeof(ipj_stop_report));
             ipj_stop_report strc = (ipj_stop_report)Marshal.PtrToStructure(st, typeof(ipj_stop_report));
             // Only a stop report with no error sets m_bReportStop; a failed stop leaves the flag
             // unchanged.
@@ -232,15 +220,10 @@ namespace AlroDex
         }
         private uint ReportErrorOpertion(IntPtr st)
         {
-            int size = Marshal.SizeOf(typeof(ipj_error_report));
-            ipj_error_report strc = (ipj_error_report)Marshal.PtrToStructure(st, typeof(ipj_error_report));
             return 0;
         }
         private uint ReportStatusOpertion(IntPtr st)
         {
-            int size = Marshal.SizeOf(typeof(ipj_error_report));
-            ipj_error_report strc = (ipj_error_report)Marshal.PtrToStructure(st, typeof(ipj_error_report));
-
             return 0;
         }
         /// <summary>
@@ -249,8 +232,6 @@ namespace AlroDex
         /// </summary>
         private uint ReportTestOpertion(IntPtr st)
         {
-            int size = Marshal.SizeOf(typeof(ipj_error_report));
-
             ipj_error_report test = (ipj_error_report)Marshal.PtrToStructure(st, typeof(ipj_error_report));
             Console.WriteLine("33333");
             callbackerrorcode((uint)test.error);

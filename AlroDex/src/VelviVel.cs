@@ -707,7 +707,7 @@ namespace AlroDex
             uint i;
             // Rounds up to whole words. For a bit length built from whole words this equals
             // Length/2, for example 96 bits gives 6 words.
-            uint valueWordLength = (uint)(bitLength + 15) / 16;
+            uint valueWordLength = (bitLength + 15) / 16;
 
             if(selectMask.Length/2<valueWordLength)
             {
@@ -1131,7 +1131,7 @@ namespace AlroDex
             {
                 // Writes all 50 table slots. Slots past channelTable's length get 0, and entries
                 // beyond 50 are ignored.
-                ipj_error = ImpinjHandler.ipj_set(ipj_key.E_IPJ_KEY_REGION_CHANNEL_TABLE, 0,i,(uint)(i<channelTable.Length?channelTable[i]:0));
+                ipj_error = ImpinjHandler.ipj_set(ipj_key.E_IPJ_KEY_REGION_CHANNEL_TABLE, 0,i,i<channelTable.Length?channelTable[i]:0);
                 if (ipj_error != ipj_error.E_IPJ_ERROR_SUCCESS)
                 {
                     return (uint)ipj_error;
@@ -1252,15 +1252,13 @@ namespace AlroDex
         /// <returns></returns>
         public uint GetFirmwareVersion(ref string firmwareVersion) {
             uint version = 0;
-            string tempVersion = "";
             ipj_error ipj_error = ipj_error.E_IPJ_ERROR_SUCCESS;
             ipj_error = ImpinjHandler.ipj_get_value(ipj_key.E_IPJ_KEY_APPLICATION_VERSION,ref version);
             if(ipj_error!=ipj_error.E_IPJ_ERROR_SUCCESS)
             {
                 return (uint)ipj_error;
             }
-            tempVersion = ((version & 0xFF000000)>>24).ToString() + "." + ((version & 0x00FF0000) >> 16).ToString() + "." +((version & 0x0000FF00) >> 8).ToString() + "."+(version & 0x000000FF).ToString();
-            firmwareVersion = tempVersion;
+            firmwareVersion = ((version & 0xFF000000)>>24).ToString() + "." + ((version & 0x00FF0000) >> 16).ToString() + "." +((version & 0x0000FF00) >> 8).ToString() + "."+(version & 0x000000FF).ToString();
             return (uint)ipj_error;
         }
 
@@ -1327,7 +1325,7 @@ namespace AlroDex
         public uint GetAntennaPorts(ref bool ant1, ref bool ant2, ref bool ant3, ref bool ant4) {
             // Reads the 16 sequence slots and counts how often each antenna number 1 to 4 appears.
             // Other values, including 0, are ignored.
-            uint i = 0, value = 0, sum = 0;
+            uint i = 0, value = 0;
             uint[] antennaArray = new uint[4];
             ipj_error ipj_error = ipj_error.E_IPJ_ERROR_SUCCESS;
             i = 0;       
@@ -1640,8 +1638,7 @@ namespace AlroDex
             // Binds local UDP port 50001 and broadcasts a discovery request. The last reader that
             // answers fills the nine fields.
             PortUDP portUDP = new PortUDP(50001);
-            string[] information = new string[9];
-            information = portUDP.Getinformation();
+            string[] information = portUDP.Getinformation();
             deviceInformation.macAddress = information[0];
             deviceInformation.version = information[1];
             deviceInformation.status = information[2];
@@ -1663,8 +1660,7 @@ namespace AlroDex
         {
             // Each call binds its own socket to port 50001.
             PortUDP portUDP = new PortUDP(50001);
-            List<string> tempList = portUDP.GetDeviceIPList();
-            ipList = tempList;  
+            ipList = portUDP.GetDeviceIPList();
         }
 
         /// <summary>
@@ -1726,14 +1722,13 @@ namespace AlroDex
             //获取当前的参数
             PortUDP portUDP = new PortUDP(50001);
             DeviceInformation deviceInformation;
-            string[] information = new string[9];
-            information = portUDP.Getinformation();
+            string[] information = portUDP.Getinformation();
             deviceInformation.macAddress = information[0];
             deviceInformation.version = information[1];
             deviceInformation.status = information[2];
 
             deviceInformation.ipAddress = ip;
-            deviceInformation.gateWay = gateway; ;
+            deviceInformation.gateWay = gateway;
             deviceInformation.subnetMask = subnet;
             deviceInformation.dns = dnsServer;
             deviceInformation.dhcp = "0";
@@ -1760,8 +1755,7 @@ namespace AlroDex
         {
             PortUDP portUDP = new PortUDP();
             DeviceInformation deviceInformation;
-            string[] information = new string[9];
-            information = portUDP.Getinformation();
+            string[] information = portUDP.Getinformation();
             deviceInformation.macAddress = information[0];
             deviceInformation.version = information[1];
             deviceInformation.status = information[2];
@@ -1792,8 +1786,7 @@ namespace AlroDex
         {
             PortUDP portUDP = new PortUDP();
             DeviceInformation deviceInformation;
-            string[] information = new string[9];
-            information = portUDP.Getinformation();
+            string[] information = portUDP.Getinformation();
             deviceInformation.macAddress = information[0];
             deviceInformation.version = information[1];
             deviceInformation.status = information[2];
@@ -1970,7 +1963,7 @@ namespace AlroDex
         private void WriteXmlFile(string key, string value)
         {
             XElement myXml = XElement.Load("ASP51NV2SettingInfo.xml");
-            IEnumerable<XElement> nodes = (from ele in myXml.Elements("Setting") select ele); ;
+            IEnumerable<XElement> nodes = (from ele in myXml.Elements("Setting") select ele);
             bool exist = false;
             foreach (XElement item in nodes)
             {
