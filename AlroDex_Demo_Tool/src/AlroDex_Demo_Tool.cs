@@ -236,8 +236,7 @@ namespace AlroDex_Demo_Tool
                 this.Devmes.ScrollToCaret();
                 return;
             }
-            byte[] epc = new byte[0];
-            epc = HexStringToByteArray(strEPC);
+            byte[] epc = HexStringToByteArray(strEPC);
 
             // An empty selected tag passes the parity check and yields an empty array.
             string selectedEPC = this.txtSelectedTag.Text.Replace(" ", "").Replace("0x", "");
@@ -248,8 +247,7 @@ namespace AlroDex_Demo_Tool
                 return;
             }
 
-            byte[] selectedepc = new byte[0];
-            selectedepc = HexStringToByteArray(selectedEPC);
+            byte[] selectedepc = HexStringToByteArray(selectedEPC);
 
             // The bank falls back to RESERVED when no radio button is checked. The start address
             // and password are parsed as hex, as their key filters allow, and an empty password
@@ -300,8 +298,7 @@ namespace AlroDex_Demo_Tool
                 return;
             }
 
-            byte[] selectedepc = new byte[0];
-            selectedepc = HexStringToByteArray(selectedEPC);
+            byte[] selectedepc = HexStringToByteArray(selectedEPC);
 
             nret = Device.ReadMemory(
                        SELSERVED.Checked ? MemBankType.MEM_RESERVED :
@@ -990,9 +987,8 @@ namespace AlroDex_Demo_Tool
             if (this.m_bInventory)
             {
                 // The stop result is not checked, and the local state is always set to stopped.
-                uint nret;
                 //停止盘点
-                nret = Device.StopInventory();
+                Device.StopInventory();
 
             }
             this.m_bInventory = false;
@@ -1013,31 +1009,24 @@ namespace AlroDex_Demo_Tool
             // reads of one tag and one of another give 4 here and 2 unique.
             singluationCount++;
 
-            object[] itemstr = new object[6];
             string epc = tagcallbackdata.tagdata.epc;
             string tid = tagcallbackdata.tagdata.tid;
-
-            itemstr[1] = epc;
-            itemstr[2] = tid;
-            itemstr[3] = tagcallbackdata.rssi;
-            itemstr[4] = tagcallbackdata.tagdata.data;
 
             if (epc != null)
             {
                 if (!mTagHashTable.ContainsKey(epc))
                 {
-                    itemstr[5] = 1u;
                     // The stored index is Items.Count before the Add, which is the new row's
                     // position. Later reads of this EPC update that row in place instead of adding
                     // another.
                     mTagHashTable.Add(epc, this.DatalistView.Items.Count);
                     ListViewItem lti = new ListViewItem();
                     lti.Text = (this.DatalistView.Items.Count + 1).ToString();
-                    lti.SubItems.Add(Convert.ToString(tagcallbackdata.tagdata.epc));
-                    lti.SubItems.Add(Convert.ToString(tagcallbackdata.tagdata.tid));
-                    lti.SubItems.Add(Convert.ToString(tagcallbackdata.rssi));
-                    lti.SubItems.Add(Convert.ToString(tagcallbackdata.tagdata.data));                  
-                    lti.SubItems.Add(Convert.ToString(tagcallbackdata.antenna));
+                    lti.SubItems.Add(tagcallbackdata.tagdata.epc);
+                    lti.SubItems.Add(tagcallbackdata.tagdata.tid);
+                    lti.SubItems.Add(tagcallbackdata.rssi);
+                    lti.SubItems.Add(tagcallbackdata.tagdata.data);
+                    lti.SubItems.Add(tagcallbackdata.antenna);
                     lti.SubItems.Add("1");
                     this.DatalistView.Items.Add(lti);
                 }
@@ -1047,9 +1036,9 @@ namespace AlroDex_Demo_Tool
                     // Port, Count, so 3 to 6 are RSSI, data, antenna and the read count.
                     int j = (int)mTagHashTable[epc];
                     ListViewItem lvi = this.DatalistView.Items[j];
-                    lvi.SubItems[3].Text = Convert.ToString(tagcallbackdata.rssi);
-                    lvi.SubItems[4].Text = Convert.ToString(tagcallbackdata.tagdata.data);
-                    lvi.SubItems[5].Text = Convert.ToString(tagcallbackdata.antenna);
+                    lvi.SubItems[3].Text = tagcallbackdata.rssi;
+                    lvi.SubItems[4].Text = tagcallbackdata.tagdata.data;
+                    lvi.SubItems[5].Text = tagcallbackdata.antenna;
                     // The count is kept only as list text and is parsed back on every read, so a
                     // row showing 4 becomes 5.
                     lvi.SubItems[6].Text = (Convert.ToInt32(lvi.SubItems[6].Text) + 1).ToString();
@@ -1061,15 +1050,14 @@ namespace AlroDex_Demo_Tool
             {
                 if (!mTagHashTable.ContainsKey(tid))
                 {
-                    itemstr[5] = 1u;
                     mTagHashTable.Add(tid, this.DatalistView.Items.Count);
                     ListViewItem lti = new ListViewItem();
                     lti.Text = (this.DatalistView.Items.Count + 1).ToString();
-                    lti.SubItems.Add(Convert.ToString(tagcallbackdata.tagdata.epc));
-                    lti.SubItems.Add(Convert.ToString(tagcallbackdata.tagdata.tid));
-                    lti.SubItems.Add(Convert.ToString(tagcallbackdata.rssi));
-                    lti.SubItems.Add(Convert.ToString(tagcallbackdata.tagdata.data));
-                    lti.SubItems.Add(Convert.ToString(tagcallbackdata.antenna));
+                    lti.SubItems.Add(tagcallbackdata.tagdata.epc);
+                    lti.SubItems.Add(tagcallbackdata.tagdata.tid);
+                    lti.SubItems.Add(tagcallbackdata.rssi);
+                    lti.SubItems.Add(tagcallbackdata.tagdata.data);
+                    lti.SubItems.Add(tagcallbackdata.antenna);
                     lti.SubItems.Add("1");
                     this.DatalistView.Items.Add(lti);
                 }
@@ -1077,9 +1065,9 @@ namespace AlroDex_Demo_Tool
                 {
                     int j = (int)mTagHashTable[tid];
                     ListViewItem lvi = this.DatalistView.Items[j];
-                    lvi.SubItems[3].Text = Convert.ToString(tagcallbackdata.rssi);
-                    lvi.SubItems[4].Text = Convert.ToString(tagcallbackdata.tagdata.data);
-                    lvi.SubItems[5].Text = Convert.ToString(tagcallbackdata.antenna);
+                    lvi.SubItems[3].Text = tagcallbackdata.rssi;
+                    lvi.SubItems[4].Text = tagcallbackdata.tagdata.data;
+                    lvi.SubItems[5].Text = tagcallbackdata.antenna;
                     lvi.SubItems[6].Text = (Convert.ToInt32(lvi.SubItems[6].Text) + 1).ToString();
                 }
             }
@@ -1190,7 +1178,7 @@ namespace AlroDex_Demo_Tool
             // Elapsed milliseconds since total_time was taken. Plain int subtraction still gives
             // the right difference after TickCount wraps around.
             int duration = Environment.TickCount - total_time;
-            lblTotalDuration.Text = (duration).ToString();
+            lblTotalDuration.Text = duration.ToString();
             // Reads per second with one decimal place. For example, 250 reads over 5000 ms gives
             // 250 * 1000 / 5000 = 50.0.
             lblSingulationRate.Text = ((singluationCount * 1000.0f) / duration).ToString("F01");
