@@ -127,7 +127,7 @@ namespace AlroDex
         /// With TimeoutMs 0, the timeout is 10 ms per buffer byte: a 64-byte buffer waits up to 640
         /// ms.
         /// </summary>
-        public uint Tcp_Receive(IntPtr bufffer, ushort BufferLength, ref ushort ReceivedLength, ushort TimeoutMs)
+        public uint Tcp_Receive(IntPtr Buffer, ushort BufferLength, ref ushort ReceivedLength, ushort TimeoutMs)
         {
             byte[] data = new byte[BufferLength];
             if (TimeoutMs == 0)
@@ -153,7 +153,7 @@ namespace AlroDex
             {
                 // The whole buffer is copied, not only the bytes read, so bytes past
                 // ReceivedLength are zeros.
-                Marshal.Copy(data, 0, bufffer, data.Length);
+                Marshal.Copy(data, 0, Buffer, data.Length);
             }
             catch
             {

@@ -102,7 +102,7 @@ namespace AlroDex
             return 1;
         }
 
-        public uint Vcp_Receive(IntPtr bufffer, ushort BufferLength, ref ushort ReceivedLength, ushort TimeoutMs)
+        public uint Vcp_Receive(IntPtr Buffer, ushort BufferLength, ref ushort ReceivedLength, ushort TimeoutMs)
         {
             byte[] data = new byte[BufferLength];
             if (TimeoutMs == 0)
@@ -127,7 +127,7 @@ namespace AlroDex
             }
             try
             {
-                Marshal.Copy(data, 0, bufffer, data.Length);
+                Marshal.Copy(data, 0, Buffer, data.Length);
             }
             catch
             {

@@ -131,7 +131,7 @@ namespace AlroDex
         private Report report = new Report();
         private PortHandler port = new PortHandler();
         private ImpinjHandler ipj = new ImpinjHandler();
-        private Tools astool = new Tools();
+        private Tools tool = new Tools();
 
         /// <summary>
         /// Set only after ipj_util_setup succeeds. Disconnect does nothing while it is false.
@@ -150,7 +150,7 @@ namespace AlroDex
         /// <param name="comPort"></param>
         /// <returns></returns>
         public uint ConnectWithVCP(string comPort) {
-            if (!comPort.Contains("COM")&& (comPort.Length < 4 || !astool.IsNumberic(comPort.Substring(4)))) {
+            if (!comPort.Contains("COM")&& (comPort.Length < 4 || !tool.IsNumberic(comPort.Substring(4)))) {
                 return (uint)AlroDex.ipj_error.E_IPJ_ERROR_INVALID_INPUT;
             }
             ipj_error ipj_error = ipj_error.E_IPJ_ERROR_SUCCESS;
@@ -189,7 +189,7 @@ namespace AlroDex
             string vIpAddress = ipAddress + ":" + tcpPort;
             IPAddress ip;
             string[] ipSplit = vIpAddress.Split(':');
-            if (!IPAddress.TryParse(ipSplit[0], out ip) || !astool.IsNumberic(ipSplit[1]))
+            if (!IPAddress.TryParse(ipSplit[0], out ip) || !tool.IsNumberic(ipSplit[1]))
             {
                 return (uint)ipj_error.E_IPJ_ERROR_INVALID_INPUT;
             }

@@ -24,7 +24,7 @@ namespace AlroDex_Demo_Tool
         /// on Flush.
         /// </summary>
         int total_time;
-        int singluationCount;
+        int singulationCount;
         /// <summary>
         /// True between an accepted start command and a stop. The disconnect handlers check it to
         /// stop inventory first.
@@ -97,12 +97,12 @@ namespace AlroDex_Demo_Tool
         {
             // The combo lists are bound before the ports are listed. The first port is selected
             // when any exists.
-            SetCombolList();
-            string[] portarry = GetPortList();
+            SetComboList();
+            string[] portArray = GetPortList();
 
-            if (portarry.Length != 0)
+            if (portArray.Length != 0)
             {
-                foreach (var t in portarry) ComPort.Items.Add(t);
+                foreach (var t in portArray) ComPort.Items.Add(t);
                 if (ComPort.Items.Count > 0)
                     ComPort.SelectedIndex = 0;
             }
@@ -140,13 +140,13 @@ namespace AlroDex_Demo_Tool
         //vcp scan
         private void button4_Click(object sender, EventArgs e)
         {
-            string[] portarry = SerialPort.GetPortNames();
+            string[] portArray = SerialPort.GetPortNames();
             // Counts the added items so the first entry is selected only when ports were found.
             uint setindex = 0;
             ComPort.Items.Clear();
-            if (portarry.Length != 0)
+            if (portArray.Length != 0)
             {
-                foreach (var t in portarry)
+                foreach (var t in portArray)
                 {
                     ComPort.Items.Add(t);
                     setindex++;
@@ -907,7 +907,7 @@ namespace AlroDex_Demo_Tool
             Devmes.Text = "";
             lblCount.Text = "0";
 
-            singluationCount = 0;               
+            singulationCount = 0;               
             lblTotalDuration.Text = "0";
             lblTotalSingulation.Text = "0";
             lblTotalUnique.Text = "0";
@@ -947,7 +947,7 @@ namespace AlroDex_Demo_Tool
         /// between SelectedIndex and enum value, so each list's order must follow the enum values;
         /// the Mode list, whose values have gaps, goes by SelectedValue instead.
         /// </summary>
-        private void SetCombolList()
+        private void SetComboList()
         {
             
             this.cmbTarget.DataSource = Device.getComboxList(typeof(TargetType));
@@ -1007,7 +1007,7 @@ namespace AlroDex_Demo_Tool
         {
             // Counts every report, repeats included, so it can exceed the unique count. Three
             // reads of one tag and one of another give 4 here and 2 unique.
-            singluationCount++;
+            singulationCount++;
 
             string epc = tagcallbackdata.tagdata.epc;
             string tid = tagcallbackdata.tagdata.tid;
@@ -1071,7 +1071,7 @@ namespace AlroDex_Demo_Tool
                     lvi.SubItems[6].Text = (Convert.ToInt32(lvi.SubItems[6].Text) + 1).ToString();
                 }
             }
-            lblTotalSingulation.Text = singluationCount.ToString();
+            lblTotalSingulation.Text = singulationCount.ToString();
             lblTotalUnique.Text = DatalistView.Items.Count.ToString();
         }
         //show tag data
@@ -1181,7 +1181,7 @@ namespace AlroDex_Demo_Tool
             lblTotalDuration.Text = duration.ToString();
             // Reads per second with one decimal place. For example, 250 reads over 5000 ms gives
             // 250 * 1000 / 5000 = 50.0.
-            lblSingulationRate.Text = ((singluationCount * 1000.0f) / duration).ToString("F01");
+            lblSingulationRate.Text = ((singulationCount * 1000.0f) / duration).ToString("F01");
         }
 
         private void btnRetrieveallkeys_click(object sender, EventArgs e)
