@@ -8,7 +8,7 @@ using Xunit;
 namespace AlroDex.Tests
 {
     /// <summary>
-    /// The demo's own jobs, through the controls of the real window (under Xvfb).
+    /// The demo's own work, through the controls of the real window (under Xvfb).
     /// </summary>
     public class DemoWindowTests
     {

@@ -10,7 +10,7 @@ using static AlroDex.Types;
 namespace AlroDex.Tests
 {
     /// <summary>
-    /// The reader jobs through VelviVel, to the reader stand-in over TCP (and once over the
+    /// The reader's functions through VelviVel, to the reader stand-in over TCP (and once over the
     /// serial line).
     /// </summary>
     public class LibraryTests

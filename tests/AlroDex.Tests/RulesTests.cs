@@ -7,7 +7,7 @@ using static AlroDex.Types;
 namespace AlroDex.Tests
 {
     /// <summary>
-    /// Rules the jobs rest on: the key numbering SetValue relies on, the hex conversions
+    /// Rules the library rests on: the key numbering SetValue relies on, the hex conversions
     /// that PortUDP matches MAC addresses with, and the big-endian PC/EPC words.
     /// </summary>
     public class RulesTests
